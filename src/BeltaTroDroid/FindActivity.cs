@@ -55,7 +55,7 @@ namespace BeltaTro.Droid
 
             foreach (var e in _page.Elements)
             {
-                if (e.Type == ElementType.Header)
+                if (e.Type == ElementType.Leader)
                 {
                     var t = new TextView(this);
 
