@@ -96,8 +96,8 @@ namespace Stubs
             foreach (var dialog in ActivityThread.Dialogs)
                 screen.AppendLine($"[dialog] {dialog.Title}: {dialog.Message} " + string.Join(" ", dialog.Buttons.Select(button => $"[{button.Text}]")));
             foreach (var intent in ActivityThread.OtherApps)
-                screen.AppendLine($"[to another app] {intent.Action} {intent.Data} {intent.Type} "
-                    + string.Join(" ", intent.Extras.Select(extra => extra.Key + "=" + (extra.Value is string[] list ? string.Join(",", list) : extra.Value))));
+                screen.AppendLine("[to another app] " + string.Join(" ", new[] { intent.Action, intent.Data?.ToString(), intent.Type }.Where(part => part != null)
+                    .Concat(intent.Extras.Select(extra => extra.Key + "=" + (extra.Value is string[] list ? string.Join(",", list) : extra.Value)))));
             ActivityThread.OtherApps.Clear();
             return screen.ToString();
         }
