@@ -94,7 +94,7 @@ namespace Stubs
             foreach (var view in Views())
                 screen.AppendLine($"{++number,3} {Describe(view)}");
             foreach (var dialog in ActivityThread.Dialogs)
-                screen.AppendLine($"[dialog] {dialog.Title}: {dialog.Message} " + string.Join(" ", dialog.Buttons.Select(button => $"[{button.Text}]")));
+                screen.AppendLine($"[dialog] {(dialog.Title == null ? "" : dialog.Title + ": ")}{dialog.Message} " + string.Join(" ", dialog.Buttons.Select(button => $"[{button.Text}]")));
             foreach (var intent in ActivityThread.OtherApps)
                 screen.AppendLine("[to another app] " + string.Join(" ", new[] { intent.Action, intent.Data?.ToString(), intent.Type }.Where(part => part != null)
                     .Concat(intent.Extras.Select(extra => extra.Key + "=" + (extra.Value is string[] list ? string.Join(",", list) : extra.Value)))));

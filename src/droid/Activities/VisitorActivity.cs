@@ -196,7 +196,7 @@ namespace BeltaTro.Droid
             body += String.Format("<p>Visitors: {0}<br /><br />{1}</p>", WebUtility.HtmlEncode(txtNumber.Text), WebUtility.HtmlEncode(txtVisitors.Text).Replace(System.Environment.NewLine, "<br />"));
             mail.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(body, null, "text/html"));
 
-            var client = new SmtpClient("smtp.sendgrid.net", Convert.ToInt32(587));
+            var client = new SmtpClient(System.Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.sendgrid.net", Convert.ToInt32(System.Environment.GetEnvironmentVariable("SMTP_PORT") ?? "587"));
             var credentials = new NetworkCredential("SMTP_USERNAME", "SMTP_PASSWORD");
             client.Credentials = credentials;
 

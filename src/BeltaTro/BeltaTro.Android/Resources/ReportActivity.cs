@@ -144,7 +144,7 @@ namespace BeltaTro.Droid.Resources
             Body += string.Format("<p>Fault type: {0}</p>", selectedType);
             Body += string.Format("Description : {0}</br>", txtDescription.Text);
             message.AlternateViews.Add(AlternateView.CreateAlternateViewFromString(Body, null, "text/html"));
-            SmtpClient client = new SmtpClient("smtp.sendgrid.net", Convert.ToInt32(587));
+            SmtpClient client = new SmtpClient(System.Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.sendgrid.net", Convert.ToInt32(System.Environment.GetEnvironmentVariable("SMTP_PORT") ?? "587"));
             NetworkCredential networkCredential = new NetworkCredential("SMTP_USERNAME", "SMTP_PASSWORD");
             client.Credentials = networkCredential;
 
