@@ -134,7 +134,7 @@ namespace Android.Graphics
         public static Color Argb(int alpha, int red, int green, int blue) => new Color { A = (byte)alpha, R = (byte)red, G = (byte)green, B = (byte)blue };
 
         // "#RRGGBB" or "#AARRGGBB"
-        public static Color ParseColor(string colorString)
+        internal static Color ParseColor(string colorString)
         {
             var value = Convert.ToUInt32(colorString.TrimStart('#'), 16);
             if (colorString.Length == 7) value |= 0xFF000000;
