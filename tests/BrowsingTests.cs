@@ -1,18 +1,11 @@
 using System.Linq;
 using System.Text.RegularExpressions;
-using Stubs;
 using Xunit;
 
 namespace BeltaTro.Tests
 {
-    public class BrowsingTests
+    public class BrowsingTests : DeviceTest
     {
-        private readonly Device _device = new Device();
-
-        public BrowsingTests() => _device.Start();
-
-        private string Do(params string[] commands) => commands.Select(_device.Command).ToList().Last();
-
         private static int Count(string screen, string pattern) => Regex.Matches(screen, pattern).Count;
 
         [Fact]

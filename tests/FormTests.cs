@@ -1,13 +1,12 @@
 using System;
 using System.Linq;
 using netDumbster.smtp;
-using Stubs;
 using Xunit;
 
 namespace BeltaTro.Tests
 {
     // The forms send through netDumbster, the SMTP server that SMTP_HOST and SMTP_PORT point them at.
-    public class FormTests : IDisposable
+    public class FormTests : DeviceTest, IDisposable
     {
         private static readonly string[] Report =
         {
@@ -21,19 +20,15 @@ namespace BeltaTro.Tests
             "tap txtDate", "date 2026-12-24", "type txtLocation Room 4.2", "type txtNumber 2", "type txtVisitors Alan Turing"
         };
 
-        private readonly Device _device = new Device();
         private readonly SimpleSmtpServer _server = SimpleSmtpServer.Start();
 
         public FormTests()
         {
             Environment.SetEnvironmentVariable("SMTP_HOST", "127.0.0.1");
             Environment.SetEnvironmentVariable("SMTP_PORT", _server.Configuration.Port.ToString());
-            _device.Start();
         }
 
         public void Dispose() => _server.Dispose();
-
-        private string Do(params string[] commands) => commands.Select(_device.Command).ToList().Last();
 
         // Fills a form, but for the field left empty, and submits it.
         private string Submit(string[] form, string emptyField = null) =>
