@@ -76,9 +76,10 @@ namespace BeltaTro.Tests
         [InlineData("fault", "Report a building fault", "ReportActivity")]
         [InlineData("guests", "Register a visitor", "VisitorActivity")]
         [InlineData("Tube", "Find us", "FindActivity")]
-        public void ASearchResultOpensItsOwnScreen(string term, string result, string activity)
+        public void ASearchResultOpensItsOwnScreenAlone(string term, string result, string activity)
         {
             Assert.Contains($"== {activity}", Do($"type searchText {term}", "tap searchButton", $"tap {result}"));
+            Assert.Contains("== SearchActivity ==", Do("back"));
         }
     }
 }

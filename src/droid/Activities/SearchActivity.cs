@@ -79,7 +79,7 @@ namespace BeltaTro.Droid
                 gcContainer.AddView(lnkButton);
 
                 lnkButton.Click += (object sender, EventArgs args) => {
-                    if (_flp.Id != 0 && _flp.Id != 18)
+                    if (_flp.Id != 0 && _flp.Id < 15)
                     {
                         Intent page = new Intent(this, typeof(PageActivity));
                         page.PutExtra("PageNumber", _flp.Id);
