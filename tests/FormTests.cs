@@ -90,10 +90,11 @@ namespace BeltaTro.Tests
         }
 
         [Fact]
-        public void TheVisitorFormShowsItsCalendarMailsRoomBookingsAndGoesBack()
+        public void TheVisitorFormsCalendarFillsTheDateMailsRoomBookingsAndGoesBack()
         {
             Assert.Contains("[dialog] Select visit date: ", Do("tap services", "tap Register a visitor", "tap btnCalendar"));
-            Assert.Contains("android.intent.extra.EMAIL=roombookings@company.example android.intent.extra.SUBJECT=Visitor Booking", Do("tap OK", "tap btnHome"));
+            Assert.Contains("EditText #txtDate \"24/12/2026\"", Do("date 2026-12-24"));
+            Assert.Contains("android.intent.extra.EMAIL=roombookings@company.example android.intent.extra.SUBJECT=Visitor Booking", Do("tap btnHome"));
             Assert.Contains("== IndexActivity ==", Do("tap btnBack"));
         }
     }

@@ -124,6 +124,15 @@ namespace Android.App
             void OnDateSet(DatePicker view, int year, int monthOfYear, int dayOfMonth);
         }
 
+        public class DateSetEventArgs : EventArgs
+        {
+            public DateTime Date { get; }
+
+            public DateSetEventArgs(DateTime date) => Date = date;
+        }
+
+        public event EventHandler<DateSetEventArgs> DateSet;
+
         private DateTime _date;
 
         // The date that the picker shows; a person picks another before OK.
@@ -143,7 +152,11 @@ namespace Android.App
         {
             Date = new DateTime(year, month + 1, dayOfMonth);
             Buttons.Add(("Cancel", null));
-            Buttons.Add(("OK", (sender, e) => listener?.OnDateSet(new DatePicker(context), Date.Year, Date.Month - 1, Date.Day)));
+            Buttons.Add(("OK", (sender, e) =>
+            {
+                listener?.OnDateSet(new DatePicker(context), Date.Year, Date.Month - 1, Date.Day);
+                DateSet?.Invoke(this, new DateSetEventArgs(Date));
+            }));
         }
     }
 

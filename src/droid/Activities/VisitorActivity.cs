@@ -52,6 +52,7 @@ namespace BeltaTro.Droid
             _dp = new DatePickerDialog(this);
 
             _dp.SetTitle("Select visit date");
+            _dp.DateSet += (sender, e) => txtDate.Text = e.Date.ToString("dd/MM/yyyy");
             pgLoading = new ProgressDialog(this);
             pgLoading.SetProgressStyle(ProgressDialogStyle.Spinner);
 
