@@ -191,5 +191,10 @@ namespace Android
             public const int SimpleSpinnerItem = 17367048;
             public const int SimpleSpinnerDropDownItem = 17367049;
         }
+
+        public static class Style
+        {
+            public const int ThemeHolo = 16973931;
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace BeltaTro.Droid
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            SetTheme(16973931);
+            SetTheme(Android.Resource.Style.ThemeHolo);
 
 
 
