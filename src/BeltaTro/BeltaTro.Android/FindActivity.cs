@@ -153,9 +153,8 @@ namespace BeltaTro.Droid
                                 {
                                     StartActivity(email);
                                 }
-                                catch (Exception ex)
+                                catch (Exception)
                                 {
-                                    var x = ex.Message;
                                 }
                             }
                         }

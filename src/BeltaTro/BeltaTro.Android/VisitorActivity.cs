@@ -79,7 +79,6 @@ namespace BeltaTro.Droid
             };
 
 
-            var btnDate = FindViewById<TextView>(Resource.Id.txtDate);
             txtDate.Click += DateSelect_OnClick;
 
             btnSubmit.Click += Bn_ClickAsync;
