@@ -89,95 +89,95 @@ namespace BeltaTro.Droid
 			Pages.Add(blank);
 
 
-			var eadOurLocalUniversities = new PageViewModel()
+			var eatingAndDrinking = new PageViewModel()
 			{
 				Title = "Eating and Drinking"
 			};	
-			eadOurLocalUniversities.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837608 });
-			eadOurLocalUniversities.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Visit our Coffee House on Lower Ground and relax over a fresh baked pastry and coffee." });			
-			eadOurLocalUniversities.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "The Coffee House is open from 07.30 until 17.00.", FindPhone = false });
-			eadOurLocalUniversities.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "The Food Hall is open from 11.30 until 14.00", FindPhone = false });
-			eadOurLocalUniversities.Elements.Add(new Element() { Type = ElementType.Link, Text = "Our lunch menu", Uri = "https://www.syvaza.com/~/media/files/about/building-services/menu.pdf" });
-			eadOurLocalUniversities.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "And why not enjoy a lovely drink in one of the Square Mile's most popular drinking and dining venues - One Under Lime." });
-			eadOurLocalUniversities.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "One Under Lime has got something for everyone!" });
-			eadOurLocalUniversities.Elements.Add(new Element() { Type = ElementType.Link, Text = "One Under Lime", Uri = "http://oneunderlime.co" });
-			eadOurLocalUniversities.Id = 5;
-			Pages.Add(eadOurLocalUniversities);
+			eatingAndDrinking.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837608 });
+			eatingAndDrinking.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Visit our Coffee House on Lower Ground and relax over a fresh baked pastry and coffee." });			
+			eatingAndDrinking.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "The Coffee House is open from 07.30 until 17.00.", FindPhone = false });
+			eatingAndDrinking.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "The Food Hall is open from 11.30 until 14.00", FindPhone = false });
+			eatingAndDrinking.Elements.Add(new Element() { Type = ElementType.Link, Text = "Our lunch menu", Uri = "https://www.syvaza.com/~/media/files/about/building-services/menu.pdf" });
+			eatingAndDrinking.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "And why not enjoy a lovely drink in one of the Square Mile's most popular drinking and dining venues - One Under Lime." });
+			eatingAndDrinking.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "One Under Lime has got something for everyone!" });
+			eatingAndDrinking.Elements.Add(new Element() { Type = ElementType.Link, Text = "One Under Lime", Uri = "http://oneunderlime.co" });
+			eatingAndDrinking.Id = 5;
+			Pages.Add(eatingAndDrinking);
 
 
-			var pAndDsServices = new PageViewModel()
+			var shop = new PageViewModel()
 			{
 				Title = "Zenletix's shop"
 			};	
-			pAndDsServices.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837631 });
-			pAndDsServices.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Drawing on Zenletix’s strong corporate identity, tradition and architecture, the shop sells as selection of innovative executive gifts and quality business accessories." });
-			pAndDsServices.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Opening times are 09.30 until 17.30", FindPhone = false });
-			pAndDsServices.Elements.Add(new Element() { Type = ElementType.Link, Text = "Zenletix's shop", Uri = "http://www.lloydsshop.com" });
-			pAndDsServices.Id = 6;
-			Pages.Add(pAndDsServices);
+			shop.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837631 });
+			shop.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Drawing on Zenletix’s strong corporate identity, tradition and architecture, the shop sells as selection of innovative executive gifts and quality business accessories." });
+			shop.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Opening times are 09.30 until 17.30", FindPhone = false });
+			shop.Elements.Add(new Element() { Type = ElementType.Link, Text = "Zenletix's shop", Uri = "http://www.lloydsshop.com" });
+			shop.Id = 6;
+			Pages.Add(shop);
 
 
-			var sports = new PageViewModel()
+			var meetingRooms = new PageViewModel()
 			{
 				Title = "Meeting rooms and events"
 			};
-			sports.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837617 });
-			sports.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Unique events in a City of London landmark" });
-			sports.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "A collection of rooms available combining history and tradition with modern, flexible spaces in an icon of modern architecture." });
-			sports.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "For meetings up to 20 people contact Room Bookings." });
-			sports.Elements.Add(new Element() { Type = ElementType.Link, Text = "Email Room Bookings", Email = "lloydsroombookings@syvaza.com", Subject = "Booking query" });
+			meetingRooms.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837617 });
+			meetingRooms.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Unique events in a City of London landmark" });
+			meetingRooms.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "A collection of rooms available combining history and tradition with modern, flexible spaces in an icon of modern architecture." });
+			meetingRooms.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "For meetings up to 20 people contact Room Bookings." });
+			meetingRooms.Elements.Add(new Element() { Type = ElementType.Link, Text = "Email Room Bookings", Email = "lloydsroombookings@syvaza.com", Subject = "Booking query" });
 
-			sports.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "For larger meetings and events contact Venue Hire."});
-			sports.Elements.Add(new Element() { Type = ElementType.Link, Text = "Venue Hire Website", Uri = "https://venuehireatlloyds.com" });
-			sports.Elements.Add(new Element() { Type = ElementType.Link, Text = "Email Venue Hire", Email = "catering@syvaza.com", Subject = "Booking query" });
-			sports.Id = 8;
-			Pages.Add(sports);
+			meetingRooms.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "For larger meetings and events contact Venue Hire."});
+			meetingRooms.Elements.Add(new Element() { Type = ElementType.Link, Text = "Venue Hire Website", Uri = "https://venuehireatlloyds.com" });
+			meetingRooms.Elements.Add(new Element() { Type = ElementType.Link, Text = "Email Venue Hire", Email = "catering@syvaza.com", Subject = "Booking query" });
+			meetingRooms.Id = 8;
+			Pages.Add(meetingRooms);
 
 
-			var culture = new PageViewModel()
+			var cloakroom = new PageViewModel()
 			{
 				Title = "Cloakroom and bike shed"
 			};	
-			culture.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Our cloakroom is located on the Upper basement. You can leave your coat here and collect it on departure. This area is open from 07.00 until 19.00. Items are left at your own risk", FindPhone = false });
-			culture.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Lockers" });
-			culture.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Permanent lockers are available in the building, to obtain a locker or to be added to a waiting list contact the helpdesk." });
-			culture.Elements.Add(new Element() { Type = ElementType.Link, Text = "Request a permanent locker", Email = "lloydshelpdesk@syvaza.com", Subject= "Locker request" });
-			culture.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "If you no longer need the lockers please return the key to the helpdesk." });
-			culture.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Temporary lockers are available from the Event Desk for daily use only." });
-			culture.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Cycle parking" });
-			culture.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Cycle parking facilities are available for Corporation and building Tenants at Lower Ground level adjacent to Tower 5 lifts and One Under Lime. To use the cycle parking facilities email security." });
-			culture.Elements.Add(new Element() { Type = ElementType.Link, Text = "Request cycle parking", Email = "security86@syvaza.com", Subject = "Cycle parking request" });
-			culture.Id = 9;
-			Pages.Add(culture);
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Our cloakroom is located on the Upper basement. You can leave your coat here and collect it on departure. This area is open from 07.00 until 19.00. Items are left at your own risk", FindPhone = false });
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Lockers" });
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Permanent lockers are available in the building, to obtain a locker or to be added to a waiting list contact the helpdesk." });
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Link, Text = "Request a permanent locker", Email = "lloydshelpdesk@syvaza.com", Subject= "Locker request" });
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "If you no longer need the lockers please return the key to the helpdesk." });
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Temporary lockers are available from the Event Desk for daily use only." });
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Cycle parking" });
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Cycle parking facilities are available for Corporation and building Tenants at Lower Ground level adjacent to Tower 5 lifts and One Under Lime. To use the cycle parking facilities email security." });
+			cloakroom.Elements.Add(new Element() { Type = ElementType.Link, Text = "Request cycle parking", Email = "security86@syvaza.com", Subject = "Cycle parking request" });
+			cloakroom.Id = 9;
+			Pages.Add(cloakroom);
 
 
-			var travellingOut = new PageViewModel()
+			var healthAndSafety = new PageViewModel()
 			{
 				Title = "Health and safety"
 			};	
-			travellingOut.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837613 });
-			travellingOut.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Your safety is important to us" });
-			travellingOut.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "In 2016 Zenletix’s achieved re-accreditation to BS OHSAS 18001:2007, it is the nationally recognised standard for Occupational Health and Safety that identifies Zenletix’s as a safe environment to work in.", FindPhone = false});
-			travellingOut.Elements.Add(new Element() { Type = ElementType.Link, Text = "Zenletix's health and safety guide", Uri = "http://content.docs-host.example/library/resource-bd2f0c19-9bab-e811-8109-901b0e3097d4.pdf" });
-			travellingOut.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "For further information, please contact the Facilities Helpdesk on 020 7946 0001." });
-			travellingOut.Id = 10;
-			Pages.Add(travellingOut);
+			healthAndSafety.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837613 });
+			healthAndSafety.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Your safety is important to us" });
+			healthAndSafety.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "In 2016 Zenletix’s achieved re-accreditation to BS OHSAS 18001:2007, it is the nationally recognised standard for Occupational Health and Safety that identifies Zenletix’s as a safe environment to work in.", FindPhone = false});
+			healthAndSafety.Elements.Add(new Element() { Type = ElementType.Link, Text = "Zenletix's health and safety guide", Uri = "http://content.docs-host.example/library/resource-bd2f0c19-9bab-e811-8109-901b0e3097d4.pdf" });
+			healthAndSafety.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "For further information, please contact the Facilities Helpdesk on 020 7946 0001." });
+			healthAndSafety.Id = 10;
+			Pages.Add(healthAndSafety);
 
 
-			var travellingOutInLondon = new PageViewModel()
+			var wellbeing = new PageViewModel()
 			{
 				Title = "Wellbeing"
 			};	
-			travellingOutInLondon.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837635 });
-			travellingOutInLondon.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Wellbeing Centre" });
-			travellingOutInLondon.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Zenletix’s cares about the wellbeing of individuals and the following services are available at the Wellbeing Centre located in the Upper Basement." });
-			travellingOutInLondon.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Nurse service available by appointment only. To make an appointment contact the booking line on 020 7946 0002."});
-			travellingOutInLondon.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Health response service including physiotherapy, acupuncture, nutritional advice, osteopath by appointment only.To make an appointment contact the booking line on 020 7946 0003."});
-			travellingOutInLondon.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Claire's Hairdressers" });		
-			travellingOutInLondon.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Claire's Hairdressers is located on the Upper Basement. Opening times are 08.30 to 17.00, Tuesday to Friday.", FindPhone = false});
-			travellingOutInLondon.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "To book an appointment call 020 7946 0004." });
-			travellingOutInLondon.Id = 11;
-			Pages.Add(travellingOutInLondon);
+			wellbeing.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837635 });
+			wellbeing.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Wellbeing Centre" });
+			wellbeing.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Zenletix’s cares about the wellbeing of individuals and the following services are available at the Wellbeing Centre located in the Upper Basement." });
+			wellbeing.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Nurse service available by appointment only. To make an appointment contact the booking line on 020 7946 0002."});
+			wellbeing.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Health response service including physiotherapy, acupuncture, nutritional advice, osteopath by appointment only.To make an appointment contact the booking line on 020 7946 0003."});
+			wellbeing.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Claire's Hairdressers" });		
+			wellbeing.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Claire's Hairdressers is located on the Upper Basement. Opening times are 08.30 to 17.00, Tuesday to Friday.", FindPhone = false});
+			wellbeing.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "To book an appointment call 020 7946 0004." });
+			wellbeing.Id = 11;
+			Pages.Add(wellbeing);
 
 
 			var additionalServices = new PageViewModel()
@@ -200,35 +200,35 @@ namespace BeltaTro.Droid
 			additionalServices.Id = 12; 
 			Pages.Add(additionalServices);
 
-			var jobs = new PageViewModel()
+			var wifi = new PageViewModel()
 			{
 				Title = "WiFi"
 			};
-			jobs.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837636 });
-			jobs.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Zenletix's has a wireless network that is available throughout the Lime Street building." });
-			jobs.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "If you are a Zenletix's pass holder you can access a network called 'Syvaza_Wifi'. The username and password are your pass number. If your Zenletix's pass number is 6 digits please add a leading 0." });
-			jobs.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Visitors to the building can access a separate network called 'Syvaza_guest_Wi-Fi'." });
+			wifi.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837636 });
+			wifi.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Zenletix's has a wireless network that is available throughout the Lime Street building." });
+			wifi.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "If you are a Zenletix's pass holder you can access a network called 'Syvaza_Wifi'. The username and password are your pass number. If your Zenletix's pass number is 6 digits please add a leading 0." });
+			wifi.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Visitors to the building can access a separate network called 'Syvaza_guest_Wi-Fi'." });
 
-			jobs.Id = 13;
-			Pages.Add(jobs);
+			wifi.Id = 13;
+			Pages.Add(wifi);
 
 
-			var myDetails = new PageViewModel()
+			var feedback = new PageViewModel()
 			{
 				Title = "Feedback",				
 			};
-			myDetails.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837609 });
-			myDetails.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Have your say" });
-			myDetails.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Your feedback is very important to us, it helps us to improve our service." });
-			myDetails.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Please click on the link below to complete our survey, it will only take you a few minutes!" }); ;
-			myDetails.Elements.Add(new Element() { Type = ElementType.Link, Text = "Corporate real estate survey", Uri = "https://www.surveymonkey.co.uk/r/CorporateRealEstate2018" });
-			myDetails.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "If you would like to share any feedback please contact the Helpdesk" });
-			myDetails.Elements.Add(new Element() { Type = ElementType.Link, Text = "Leave feedback", Email = "lloydshelpdesk@syvaza.com" , Subject = "Feedback"});
+			feedback.Elements.Add(new Element() { Type = ElementType.Image, Image = 2130837609 });
+			feedback.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Have your say" });
+			feedback.Elements.Add(new Element() { Type = ElementType.Leader, Text = "Your feedback is very important to us, it helps us to improve our service." });
+			feedback.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "Please click on the link below to complete our survey, it will only take you a few minutes!" }); ;
+			feedback.Elements.Add(new Element() { Type = ElementType.Link, Text = "Corporate real estate survey", Uri = "https://www.surveymonkey.co.uk/r/CorporateRealEstate2018" });
+			feedback.Elements.Add(new Element() { Type = ElementType.Paragraph, Text = "If you would like to share any feedback please contact the Helpdesk" });
+			feedback.Elements.Add(new Element() { Type = ElementType.Link, Text = "Leave feedback", Email = "lloydshelpdesk@syvaza.com" , Subject = "Feedback"});
 			
 
 
-			myDetails.Id = 14;
-			Pages.Add(myDetails);
+			feedback.Id = 14;
+			Pages.Add(feedback);
 
 
 
